@@ -63,4 +63,13 @@ namespace Com.HP.HPXML.Mapper {
         }
     }
     
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public enum UiElementMapperClassDataModel {
+        
+        /// <remarks/>
+        LEDM,
+    }
 }

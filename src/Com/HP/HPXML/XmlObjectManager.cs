@@ -101,18 +101,19 @@ namespace Com.HP.HPXML
         {
             _connType = ConnectionType.File;
 
-            // A null location becomes "\", so file paths are built from the root of the current
-            // drive.
+            // A null location becomes the separator alone, so file paths are built from the root
+            // (of the current drive on Windows).
             if (fileLocation == null)
             {
                 fileLocation = string.Empty;
             }
             // Ensures the location ends in a separator, because file paths are later built by
-            // plain concatenation (_fileLocation + fileName). For example "C:\Trees" becomes
-            // "C:\Trees\".
-            if (!fileLocation.EndsWith("\\"))
+            // plain concatenation (_fileLocation + fileName). The separator is
+            // Path.DirectorySeparatorChar: "C:\Trees" becomes "C:\Trees\" on Windows, "/trees"
+            // becomes "/trees/" elsewhere.
+            if (!fileLocation.EndsWith(Path.DirectorySeparatorChar))
             {
-                fileLocation += "\\";
+                fileLocation += Path.DirectorySeparatorChar;
             }
 
             _fileLocation = fileLocation;
@@ -1151,8 +1152,8 @@ namespace Com.HP.HPXML
                 while (ex.InnerException != null)
                 {
                     errors.Append("\r\n").Append(ex.InnerException.Message);
-                    // Steps further down the inner exception chain and stops when it runs out.
-                    ex = GetInnerException(ex.InnerException);
+                    // Steps one level down the inner exception chain and stops when it runs out.
+                    ex = GetInnerException(ex);
                     if (ex == null)
                     {
                         break;
@@ -1204,7 +1205,7 @@ namespace Com.HP.HPXML
                 while (ex.InnerException != null)
                 {
                     errors.Append("\r\n").Append(ex.InnerException.Message);
-                    ex = GetInnerException(ex.InnerException);
+                    ex = GetInnerException(ex);
                     if (ex == null)
                     {
                         break;

@@ -54,9 +54,9 @@ namespace Stubs
                     serve.Start();
                 }
             }
-            catch (SocketException)
+            catch (Exception ex) when (ex is SocketException || ex is InvalidOperationException)
             {
-                // The listener was stopped.
+                // The listener was stopped, while or before it waited.
             }
         }
 

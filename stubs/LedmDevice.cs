@@ -14,7 +14,7 @@ namespace Stubs
     /// Serves a folder of tree files on a free loopback port, on a background thread, until it is
     /// disposed. A connection stays open for the next request until the client closes it.
     /// </summary>
-    public sealed class LedmDevice : IDisposable
+    public class LedmDevice : IDisposable
     {
         private readonly string _folder;
         private readonly TcpListener _listener;
@@ -60,7 +60,7 @@ namespace Stubs
             }
         }
 
-        private void Serve(TcpClient client)
+        protected virtual void Serve(TcpClient client)
         {
             using (client)
             using (NetworkStream stream = client.GetStream())

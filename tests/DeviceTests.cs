@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.Text;
+using System.Threading;
 using Com.HP.HPXML;
 using Stubs;
 using Xunit;
@@ -76,6 +78,36 @@ namespace Tests
         }
 
         [Fact]
+        public void FailedRequestsGiveNoData()
+        {
+            using (FailingDevice failing = new FailingDevice())
+            {
+                LedmObjectManager network = new LedmObjectManager(XmlObjectManager.ConnectionType.Network, "127.0.0.1", failing.Port.ToString());
+                InvalidOperationException ex = Assert.Throws<InvalidOperationException>(() => network.GetTreeObject(typeof(TestTree)));
+                Assert.Equal("treeData parameter cannot be null", ex.Message);
+                Assert.Null(network.SetLedmObject(new TestTree(), XmlObjectManager.SetType.Change));
+
+                Environment.SetEnvironmentVariable("LEDM_USB_USB1", failing.Port.ToString());
+                LedmObjectManager usb = new LedmObjectManager(XmlObjectManager.ConnectionType.Direct, "USB1", null);
+                Assert.Null(usb.SetLedmObject(new TestTree(), XmlObjectManager.SetType.New));
+            }
+        }
+
+        [Fact]
+        public void MultipleTreesCloseTheirConnectionWhenOneFails()
+        {
+            using (FailingDevice failing = new FailingDevice())
+            {
+                LedmObjectManager network = new LedmObjectManager(XmlObjectManager.ConnectionType.Network, "127.0.0.1", failing.Port.ToString());
+                Hashtable objects;
+                Hashtable responses;
+
+                Assert.False(network.GetMultipleTreeObjects(new ArrayList { typeof(TestTree).AssemblyQualifiedName }, out objects, out responses));
+                Assert.True(failing.Closed.Wait(3000));
+            }
+        }
+
+        [Fact]
         public void DirectReadsOverUsbAndDot4Ports()
         {
             Environment.SetEnvironmentVariable("LEDM_USB_USB0", _device.Port.ToString());
@@ -105,6 +137,40 @@ namespace Tests
             Assert.False(_network.SetExclusiveUSBLock("second", 60000));
             Assert.False(_network.ReleaseExclusiveUSBLock("USB0", "second"));
             Assert.True(_network.ReleaseExclusiveUSBLock("USB0", "first"));
+        }
+    }
+
+    /// <summary>
+    /// A device that ends its side of each connection without answering, and counts the
+    /// connections that the client closes within a few seconds.
+    /// </summary>
+    public sealed class FailingDevice : LedmDevice
+    {
+        public readonly SemaphoreSlim Closed = new SemaphoreSlim(0);
+
+        public FailingDevice()
+            : base(null)
+        {
+        }
+
+        protected override void Serve(TcpClient client)
+        {
+            using (client)
+            {
+                client.Client.Shutdown(SocketShutdown.Send);
+                client.Client.ReceiveTimeout = 5000;
+                try
+                {
+                    while (client.Client.Receive(new byte[4096]) > 0)
+                    {
+                    }
+                    Closed.Release();
+                }
+                catch (SocketException)
+                {
+                    // The client kept the connection open.
+                }
+            }
         }
     }
 }

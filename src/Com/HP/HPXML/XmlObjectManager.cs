@@ -513,7 +513,7 @@ namespace Com.HP.HPXML
             CloseConnection(connectionStream);
 
 
-            string hrr = Encoding.UTF8.GetString(responseData);
+            string hrr = responseData == null ? "null" : Encoding.UTF8.GetString(responseData);
             _logger.LogInfo("MakeHttpRequest response: " + hrr, Com.HP.App.LogTools.LogMessageType.Detailed);
 
             _logger.LogInfo("---- Exiting GetTreeOverNetwork. ----", Com.HP.App.LogTools.LogMessageType.Overview);
@@ -535,7 +535,7 @@ namespace Com.HP.HPXML
                 return SetTreeIntoFile(_fileLocation + requestUrl, body);
             }
             byte[] returnValue = SetTreeData(GenerateHttpPostRequest(requestUrl, body));
-            string hrr = Encoding.UTF8.GetString(returnValue);
+            string hrr = returnValue == null ? "null" : Encoding.UTF8.GetString(returnValue);
             _logger.LogInfo("SetTreeData response: " + hrr, Com.HP.App.LogTools.LogMessageType.Detailed);
             _logger.LogInfo("---- Exiting HttpPostRequest. ----", Com.HP.App.LogTools.LogMessageType.Overview);
             return returnValue;
@@ -557,7 +557,7 @@ namespace Com.HP.HPXML
             }
 
             byte[] returnValue = SetTreeData(GenerateHttpPutRequest(requestUrl, body));
-            string hrr = Encoding.UTF8.GetString(returnValue);
+            string hrr = returnValue == null ? "null" : Encoding.UTF8.GetString(returnValue);
             _logger.LogInfo("SetTreeData response: " + hrr, Com.HP.App.LogTools.LogMessageType.Detailed);
             _logger.LogInfo("---- Exiting HttpPutRequest. ----", Com.HP.App.LogTools.LogMessageType.Overview);
             return returnValue;
@@ -578,7 +578,7 @@ namespace Com.HP.HPXML
             }
 
             byte[] returnValue = SetTreeData(GenerateHttpDeleteRequest(requestUrl, body));
-            string hrr = Encoding.UTF8.GetString(returnValue);
+            string hrr = returnValue == null ? "null" : Encoding.UTF8.GetString(returnValue);
             _logger.LogInfo("SetTreeData response: " + hrr, Com.HP.App.LogTools.LogMessageType.Detailed);
             _logger.LogInfo("---- Exiting HttpDeleteRequest. ----", Com.HP.App.LogTools.LogMessageType.Overview);
             return returnValue;
@@ -649,7 +649,7 @@ namespace Com.HP.HPXML
             {
                 // we currently don't support setting trees into files
             }
-            string result = Encoding.UTF8.GetString(returnData);
+            string result = returnData == null ? "null" : Encoding.UTF8.GetString(returnData);
             _logger.LogInfo("SetTreeData return string is " + result, Com.HP.App.LogTools.LogMessageType.Detailed);
             _logger.LogInfo("---- Exiting SetTreeData ----", Com.HP.App.LogTools.LogMessageType.Overview);
             return returnData;
@@ -675,7 +675,7 @@ namespace Com.HP.HPXML
             _logger.LogInfo("Closing connection.", Com.HP.App.LogTools.LogMessageType.Detailed);
             CloseConnection(connectionStream);
 
-            string result = Encoding.UTF8.GetString(responseData);
+            string result = responseData == null ? "null" : Encoding.UTF8.GetString(responseData);
             _logger.LogInfo("SetTreeDataOverNetwork return string is " + result, Com.HP.App.LogTools.LogMessageType.Detailed);
             _logger.LogInfo("---- Exiting SetTreeOverNetwork ----", Com.HP.App.LogTools.LogMessageType.Overview);
             return responseData;
@@ -701,7 +701,7 @@ namespace Com.HP.HPXML
             _logger.LogInfo("Closing connection.", Com.HP.App.LogTools.LogMessageType.Detailed);
             CloseConnection(connectionStream);
 
-            string result = Encoding.UTF8.GetString(responseData);
+            string result = responseData == null ? "null" : Encoding.UTF8.GetString(responseData);
             _logger.LogInfo("SetTreeDataOverUsb return string is " + result, Com.HP.App.LogTools.LogMessageType.Detailed);
             _logger.LogInfo("---- Exiting SetTreeOverUsb ----", Com.HP.App.LogTools.LogMessageType.Overview);
             return responseData;
@@ -1088,8 +1088,8 @@ namespace Com.HP.HPXML
         /// <summary>
         /// Fetches several trees over one connection opened by GetTreeDataBegin. Each value in
         /// requests is a URI, and the result is stored under the same key. Keys must be strings, or
-        /// the foreach cast throws InvalidCastException. A tree that comes back null throws
-        /// InvalidDataException, so a partly filled table is never returned.
+        /// the foreach cast throws InvalidCastException. A tree that comes back null closes the
+        /// connection and throws InvalidDataException, so a partly filled table is never returned.
         /// </summary>
         protected virtual Hashtable GetMultipleTrees(Hashtable requests)
         {
@@ -1108,6 +1108,7 @@ namespace Com.HP.HPXML
                 }
                 else
                 {
+                    GetTreeDataEnd(connectionStream);
                     throw new InvalidDataException(string.Format("treeData is null: could not retrieve tree XML for {0}", (string)key));
                 }
             }

@@ -609,12 +609,11 @@ namespace Com.HP.HPXML.Mapper
 					if (!line.StartsWith("#"))
 					{
 						// Splits at every '=' and uses only the first two parts, so "a=b=c" maps a
-						// to b. A blank line splits to one empty key and is skipped. A non-blank
-						// line without '=' makes strLine[1] throw, which ends the whole load with
-						// null.
+						// to b. A blank line splits to one empty key and is skipped, and so is a
+						// non-blank line without '='.
 						strLine = line.Split('=');
 						// Check for empty entry
-						if (!strLine[0].Equals(""))
+						if (!strLine[0].Equals("") && strLine.Length > 1)
 							returnList.Add(new KeyValuePair<string, string>(strLine[0], strLine[1]));
 					}
 				}
@@ -666,7 +665,7 @@ namespace Com.HP.HPXML.Mapper
 						{
 							strLine = line.Split('=');
 							// Check for empty entry
-							if (!strLine[0].Equals(""))
+							if (!strLine[0].Equals("") && strLine.Length > 1)
 								returnCollection[strLine[0]] = strLine[1];
 						}
 					}

@@ -588,7 +588,7 @@ namespace Com.HP.HPXML.Mapper
 		{
 			// Assembly.Load runs outside the try, so a missing assembly throws to the caller. A
 			// missing resource gives a null stream; the StreamReader constructor then throws
-			// inside the try, and the method returns null.
+			// inside the try, and the method returns an empty list.
 			using(Stream stream = Assembly.Load(assemblyName).GetManifestResourceStream(pathName))
 			{
 			// Entries keep file order and duplicates. Each duplicate key later adds its own item
@@ -622,8 +622,8 @@ namespace Com.HP.HPXML.Mapper
 			}
 			catch (Exception e) 
 			{
-				// A failure is only written to the console, and the caller gets null and must
-				// check for it.
+				// A failure is written to the console, and the caller gets the entries read
+				// before it.
 				Console.WriteLine("Exception: " + e.Message);
 			}
 			finally 
@@ -632,7 +632,7 @@ namespace Com.HP.HPXML.Mapper
 					sr.Close();
 			}
 			
-			return null;
+			return returnList;
 		}
 		}
 
@@ -681,7 +681,7 @@ namespace Com.HP.HPXML.Mapper
 						sr.Close();
 				}
 
-				return null;
+				return returnCollection;
 			}
 		}
 

@@ -31,10 +31,10 @@ namespace Tests
         }
 
         [Fact]
-        public void LoadStringMapOfMissingResourceGivesNull()
+        public void LoadStringMapOfMissingResourceGivesAnEmptyMap()
         {
-            Assert.Null(_mapper.LoadList("Missing.txt"));
-            Assert.Null(_mapper.LoadCollection("Missing.txt"));
+            Assert.Empty(_mapper.LoadList("Missing.txt"));
+            Assert.Empty(_mapper.LoadCollection("Missing.txt"));
         }
 
         [Fact]

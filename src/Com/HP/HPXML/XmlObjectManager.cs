@@ -473,8 +473,8 @@ namespace Com.HP.HPXML
 
                 if (responseData != null)
                 {
-                    string hrr = Encoding.UTF8.GetString(responseData);
-                    _logger.LogThreadID("HTTP request response: " + hrr, threadId, Com.HP.App.LogTools.LogMessageType.Detailed);
+                    string responseText = Encoding.UTF8.GetString(responseData);
+                    _logger.LogThreadID("HTTP request response: " + responseText, threadId, Com.HP.App.LogTools.LogMessageType.Detailed);
                 }
                 else
                 {
@@ -513,8 +513,8 @@ namespace Com.HP.HPXML
             CloseConnection(connectionStream);
 
 
-            string hrr = responseData == null ? "null" : Encoding.UTF8.GetString(responseData);
-            _logger.LogInfo("MakeHttpRequest response: " + hrr, Com.HP.App.LogTools.LogMessageType.Detailed);
+            string responseText = responseData == null ? "null" : Encoding.UTF8.GetString(responseData);
+            _logger.LogInfo("MakeHttpRequest response: " + responseText, Com.HP.App.LogTools.LogMessageType.Detailed);
 
             _logger.LogInfo("---- Exiting GetTreeOverNetwork. ----", Com.HP.App.LogTools.LogMessageType.Overview);
             return responseData;
@@ -535,8 +535,8 @@ namespace Com.HP.HPXML
                 return SetTreeIntoFile(_fileLocation + requestUrl, body);
             }
             byte[] returnValue = SetTreeData(GenerateHttpPostRequest(requestUrl, body));
-            string hrr = returnValue == null ? "null" : Encoding.UTF8.GetString(returnValue);
-            _logger.LogInfo("SetTreeData response: " + hrr, Com.HP.App.LogTools.LogMessageType.Detailed);
+            string responseText = returnValue == null ? "null" : Encoding.UTF8.GetString(returnValue);
+            _logger.LogInfo("SetTreeData response: " + responseText, Com.HP.App.LogTools.LogMessageType.Detailed);
             _logger.LogInfo("---- Exiting HttpPostRequest. ----", Com.HP.App.LogTools.LogMessageType.Overview);
             return returnValue;
         }
@@ -557,8 +557,8 @@ namespace Com.HP.HPXML
             }
 
             byte[] returnValue = SetTreeData(GenerateHttpPutRequest(requestUrl, body));
-            string hrr = returnValue == null ? "null" : Encoding.UTF8.GetString(returnValue);
-            _logger.LogInfo("SetTreeData response: " + hrr, Com.HP.App.LogTools.LogMessageType.Detailed);
+            string responseText = returnValue == null ? "null" : Encoding.UTF8.GetString(returnValue);
+            _logger.LogInfo("SetTreeData response: " + responseText, Com.HP.App.LogTools.LogMessageType.Detailed);
             _logger.LogInfo("---- Exiting HttpPutRequest. ----", Com.HP.App.LogTools.LogMessageType.Overview);
             return returnValue;
         }
@@ -578,8 +578,8 @@ namespace Com.HP.HPXML
             }
 
             byte[] returnValue = SetTreeData(GenerateHttpDeleteRequest(requestUrl, body));
-            string hrr = returnValue == null ? "null" : Encoding.UTF8.GetString(returnValue);
-            _logger.LogInfo("SetTreeData response: " + hrr, Com.HP.App.LogTools.LogMessageType.Detailed);
+            string responseText = returnValue == null ? "null" : Encoding.UTF8.GetString(returnValue);
+            _logger.LogInfo("SetTreeData response: " + responseText, Com.HP.App.LogTools.LogMessageType.Detailed);
             _logger.LogInfo("---- Exiting HttpDeleteRequest. ----", Com.HP.App.LogTools.LogMessageType.Overview);
             return returnValue;
         }

@@ -592,8 +592,7 @@ namespace Com.HP.HPXML
             HttpRequest req = new HttpRequest(uri);
             req.Method = HttpRequest.MethodFilter.GET;
             req.Password = _password;
-            string returnValue = req.Request;
-            return returnValue;
+            return req.Request;
         }
 
         private string GenerateHttpPostRequest(string uri, string body)
@@ -602,8 +601,7 @@ namespace Com.HP.HPXML
             req.Method = HttpRequest.MethodFilter.POST;
             req.Password = _password;
             req.Body = body;
-            string returnValue = req.Request;
-            return returnValue;
+            return req.Request;
         }
 
         private string GenerateHttpPutRequest(string uri, string body)
@@ -612,8 +610,7 @@ namespace Com.HP.HPXML
             req.Method = HttpRequest.MethodFilter.PUT;
             req.Password = _password;
             req.Body = body;
-            string returnValue = req.Request;
-            return returnValue;
+            return req.Request;
         }
 
         private string GenerateHttpDeleteRequest(string uri, string body)
@@ -622,8 +619,7 @@ namespace Com.HP.HPXML
             req.Method = HttpRequest.MethodFilter.DELETE;
             req.Password = _password;
             req.Body = body;
-            string returnValue = req.Request;
-            return returnValue;
+            return req.Request;
         }
 
         /// <summary>
@@ -725,7 +721,7 @@ namespace Com.HP.HPXML
             }
             string resultString = "no return data from file";
             _logger.LogInfo("---- Exiting SetTreeIntoFile ----", Com.HP.App.LogTools.LogMessageType.Overview);
-            return Encoding.UTF8.GetBytes(resultString.ToCharArray());
+            return Encoding.UTF8.GetBytes(resultString);
         }
 
         /// <summary>
@@ -859,7 +855,6 @@ namespace Com.HP.HPXML
             int threadId = Thread.CurrentThread.ManagedThreadId;
             _logger.LogThreadID("**** Entering HackConnectUsb. ****", threadId, Com.HP.App.LogTools.LogMessageType.Overview);
 
-            Stream retValue = null;
             int tryCount = 0;
             while (tryCount < 120)
             {
@@ -883,7 +878,7 @@ namespace Com.HP.HPXML
              _logger.LogThreadID("Failed. Returning null.", threadId, Com.HP.App.LogTools.LogMessageType.Detailed);
              _logger.LogThreadID("---- Exiting HackConnectUsb. ----", threadId, Com.HP.App.LogTools.LogMessageType.Overview);
 
-            return retValue;
+            return null;
         }
 
         /// <summary>
@@ -1093,9 +1088,7 @@ namespace Com.HP.HPXML
         /// </summary>
         protected virtual Hashtable GetMultipleTrees(Hashtable requests)
         {
-            Hashtable results = null;
-            
-            results = new Hashtable(requests.Count);
+            Hashtable results = new Hashtable(requests.Count);
             // In File mode this stream is null, and GetTreeData then reads files without using it.
             Stream connectionStream = GetTreeDataBegin();
             foreach (string key in requests.Keys)
@@ -1109,7 +1102,7 @@ namespace Com.HP.HPXML
                 else
                 {
                     GetTreeDataEnd(connectionStream);
-                    throw new InvalidDataException(string.Format("treeData is null: could not retrieve tree XML for {0}", (string)key));
+                    throw new InvalidDataException(string.Format("treeData is null: could not retrieve tree XML for {0}", key));
                 }
             }
             GetTreeDataEnd(connectionStream);
